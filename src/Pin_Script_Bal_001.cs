@@ -13,6 +13,7 @@ public class Pin_Script_Bal_001 : MonoBehaviour {
 	/// </summary>
 	void OnTriggerEnter(Collider collider){
 		Debug.Log(name);
+		StartCoroutine(BajarTitle());
 		switch (name) {
 		case "Pin_Bal_Col1":
 			GameMaster.instance.TNT_Cell_Render.SetActive(false);
@@ -81,6 +82,7 @@ public class Pin_Script_Bal_001 : MonoBehaviour {
 	/// </summary>
 	void OnTriggerExit(Collider collider){
 		Debug.Log(name);
+		StartCoroutine(SubirTitle());
 
 		switch (name) {
 		case "Pin_Bal_Col1":

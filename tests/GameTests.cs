@@ -227,6 +227,15 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void ATileSinksWhilePressedAndRisesWhenLeft () {
+		Level();
+		Run("enter Pin_Bal_Col4", "wait");
+		Assert.Equal(-5.5, Of("Pin_Bal_Col4").position.y, 4);
+		Run("exit Pin_Bal_Col4", "wait");
+		Assert.Equal(0, Of("Pin_Bal_Col4").position.y, 4);
+	}
+
+	[Fact]
 	public void TheBlockComesDownAfterTheEleButtonAndStopsAt14 () {
 		Level();
 		Press("ele_script_1", 1);

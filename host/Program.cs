@@ -96,6 +96,7 @@ public static class Program {
 		master.Pin_Pincho.transform.position = new Vector3(100, 15, 0);
 		master.Pin_Pincho.AddComponent<Pin_Script_001>();
 		master.Agu_Water.transform.position = new Vector3(300, 0, 0);
+		master.Agu_Water.AddComponent<Agu_Script_001>();
 
 		// The sounds: seven clips on the shared source, three objects with sources of their own.
 		SoundManager sound = Add<SoundManager>();

@@ -247,6 +247,16 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void TheWaterRisesFasterWithTileTwoThanWithTileSix () {
+		Level();
+		Press("ele_script_1", 1);
+		Run("enter Pin_Bal_Col2", "wait 10");
+		Assert.Equal(0.15, Of("Agu_Water").position.y, 3);
+		Run("exit Pin_Bal_Col2", "enter Pin_Bal_Col6", "wait 10");
+		Assert.Equal(0.2, Of("Agu_Water").position.y, 3);
+	}
+
+	[Fact]
 	public void AnEscapeFinishesTheCurrentCharacterAndItsHazard () {
 		Level();
 		Run("key Tab", "enter Win_Script");

@@ -60,11 +60,12 @@ public class CameraShake : MonoBehaviour {
 			// it is 75% of the start.
 			float t = shakeTimer / duration;
 			float currentMagnitude = shakeMagnitude * (1 - t * t);
+			Vector3 lastOffset = shakeOffset;
 			shakeOffset = (new Vector3 (Random.value * 2 - 1, Random.value * 2 - 1, Random.value * 2 - 1)) * currentMagnitude;
-			// The offset is added to the current local position each frame, not to a stored rest
-			// position, so the jitter accumulates.
+			// The last frame's offset is taken back before the new one is added, so the jitter does
+			// not accumulate and ends where it began.
 			Vector3 pos = cameraScript.transform.localPosition;
-			pos += shakeOffset;
+			pos += shakeOffset - lastOffset;
 			cameraScript.transform.localPosition = pos;
 		}
 		

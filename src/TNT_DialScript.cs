@@ -45,13 +45,12 @@ public class TNT_DialScript : MonoBehaviour {
 			}
 			SoundManager.instance.PlayDialNumber();
 			transform.rotation = Quaternion.AngleAxis(angles, -Vector3.forward)  * initialQuat ;
-			// Combination 3, 1, 7, 2 only writes a log line here.
+			// Combination 3, 1, 7, 2 opens the grate.
 			if(GameMaster.instance.TNT_Dial01 == 3 && GameMaster.instance.TNT_Dial02 == 1 && GameMaster.instance.TNT_Dial03 == 7 && GameMaster.instance.TNT_Dial04 == 2)
 			{
 				Debug.Log("ALguno se salvo");
+				GameMaster.instance.Agu_Rejilla.animation.Play();
 			}
-			// The grate animation plays on every press, whatever the dial values are.
-			GameMaster.instance.Agu_Rejilla.animation.Play();
 		}
 	}
 }

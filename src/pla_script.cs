@@ -78,9 +78,9 @@ public class pla_script : MonoBehaviour {
 			this.transform.position = GameMaster.instance.players[GameMaster.instance.playerface];
 			if( GameMaster.instance.playerface == 3 && GameMaster.instance.Agu_Floor != null){
 				Vector3 positionF = this.transform.position;
-				// Shigeru is placed 1 unit above the water floor plus the saved height, so the
-				// rising water does not cover the character.
-				positionF.y += 1.0f + GameMaster.instance.Agu_Floor.transform.position.y;
+				// Shigeru is placed 1 unit above the water floor, so the rising water does not cover
+				// the character.
+				positionF.y = 1.0f + GameMaster.instance.Agu_Floor.transform.position.y;
 				this.transform.position = positionF;
 			}
 		}

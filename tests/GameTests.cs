@@ -179,7 +179,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void NumberDialsTurnWrapAndLogTheCombination () {
+	public void NumberDialsTurnWrapAndOpenTheGrateOnTheCombination () {
 		Level();
 		Press("TNT_Dial01", 3);
 		Press("TNT_Dial02", 1);
@@ -189,7 +189,7 @@ public class GameTests {
 		Assert.Equal(2, Count("ALguno se salvo"));
 		Assert.Equal(-Math.Sin(54 * Math.PI / 180), Of("TNT_Dial01").rotation.z, 4);
 		Assert.Equal(23, Count("sound dialNumberClip"));
-		Assert.Equal(23, Count("animation Agu_Rejilla"));
+		Assert.Equal(2, Count("animation Agu_Rejilla"));
 	}
 
 	[Fact]

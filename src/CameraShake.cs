@@ -27,7 +27,7 @@ public class CameraShake : MonoBehaviour {
 		if(GameMaster.instance.playersActive[0]){
 			GameMaster.instance.playersActive[0] = false;
 			Debug.Log("Murio Moly");
-			GameMaster.instance.Gen_Info.GetComponent<UnityEngine.UI.Text>().text = "Moly is Dead";
+			GameMaster.instance.Gen_Info.text = "Moly is Dead";
 			GameMaster.instance.Win_count+=1;
 			// Win_count rises on both deaths and escapes, so the fourth finished character of
 			// either kind loads the credits.

@@ -19,7 +19,7 @@ public class Ele_Suicide_Script : MonoBehaviour {
 	void OnTriggerStay(Collider other){
 		if(Input.GetKeyDown(KeyCode.E) && GameMaster.instance.playersActive[0]){
 			GameMaster.instance.playersActive[0] = false;
-			GameMaster.instance.Gen_Info.GetComponent<UnityEngine.UI.Text>().text = "Murio Moly";
+			GameMaster.instance.Gen_Info.text = "Murio Moly";
 			Debug.Log("Murio Moly");
 			GameMaster.instance.Win_count+=1;
 			// Same end check as the other death and escape paths: four finished characters load

@@ -13,7 +13,7 @@ public class Pin_Script_Bal_001 : MonoBehaviour {
 	/// </summary>
 	void OnTriggerEnter(Collider collider){
 		Debug.Log(name);
-		StartCoroutine(BajarTitle());
+		StartCoroutine(BajarTile());
 		switch (name) {
 		case "Pin_Bal_Col1":
 			GameMaster.instance.TNT_Cell_Render.SetActive(false);
@@ -57,7 +57,7 @@ public class Pin_Script_Bal_001 : MonoBehaviour {
 	/// <summary>
 	/// Moves the tile down 5 steps of 1.1 (5.5 units in total), one step per wait.
 	/// </summary>
-	IEnumerator BajarTitle(){
+	IEnumerator BajarTile(){
 		for(int i = 0; i <5; i++){
 			Vector3 pos = this.gameObject.transform.localPosition;
 			pos.y -= 1.1f;
@@ -66,9 +66,9 @@ public class Pin_Script_Bal_001 : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Mirror of BajarTitle: raises the tile by the same 5.5 units.
+	/// Mirror of BajarTile: raises the tile by the same 5.5 units.
 	/// </summary>
-	IEnumerator SubirTitle(){
+	IEnumerator SubirTile(){
 		for(int i = 0;i <5; i++){
 			Vector3 pos = this.gameObject.transform.localPosition;
 			pos.y += 1.1f;
@@ -82,7 +82,7 @@ public class Pin_Script_Bal_001 : MonoBehaviour {
 	/// </summary>
 	void OnTriggerExit(Collider collider){
 		Debug.Log(name);
-		StartCoroutine(SubirTitle());
+		StartCoroutine(SubirTile());
 
 		switch (name) {
 		case "Pin_Bal_Col1":

@@ -1,5 +1,5 @@
-// Plays the game through the console host, as a player does, one test a job of ../shared/jobs.md
-// and then the branches that the jobs rest on.
+// Plays the game through the console host, as a player does: one test for each thing a player can do,
+// and then the branches that those rest on.
 using System;
 using System.IO;
 using System.Linq;
